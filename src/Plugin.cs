@@ -21,7 +21,7 @@ namespace SteadyFood
         {
             // Bound before patching so the prefix always finds FadeDuration set; values outside 0
             // to 600 are clamped.
-            FadeDuration = Config.Bind("Food", "Fade Duration Seconds", 60, new ConfigDescription("Seconds before food expires when health, stamina and Eitr bonuses start fading. Default 60 = one minute; 600 = ten minutes; 0 = full bonus until expiration. Adjustable in whole seconds. Server synchronized.", new AcceptableValueRange<int>(0, 600), new ConfigurationManagerAttributes { IsAdminOnly = true }));
+            FadeDuration = Config.Bind("Food", "Fade Duration Seconds", 60, new ConfigDescription("Seconds before food expires when health, stamina and Eitr bonuses start fading. Default 60 = one minute; 600 = ten minutes; 0 = full bonus until expiration. Adjustable in whole seconds. Server synchronized.", new AcceptableValueRange<int>(0, 600), new Jotunn.Configs.ConfigurationManagerAttributes { IsAdminOnly = true }));
             harmony = new Harmony(Id);
             harmony.PatchAll();
             Logger.LogInfo("SteadyFood: configurable food bonus fade enabled.");

@@ -1,4 +1,4 @@
-// Plain stand-ins for BepInEx, HarmonyX's UnpatchSelf, Jotunn (no server sync), Unity and the game: only what the plugin calls.
+// Plain stand-ins for BepInEx, HarmonyX's UnpatchSelf, Jotunn (no server sync), Unity and the game.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,6 +49,11 @@ namespace HarmonyLib
 namespace Jotunn
 {
     public static class Main { public const string ModGuid = "Jotunn"; }
+}
+
+namespace Jotunn.Configs
+{
+    public class ConfigurationManagerAttributes { public bool IsAdminOnly; }
 }
 
 namespace Jotunn.Utils

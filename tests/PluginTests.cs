@@ -32,10 +32,8 @@ public class Jobs
         Player player = Eat(30);
         Assert.Equal((25f, 20f, 5f), Totals(player));
         Assert.Equal((25f, 20f, 5f), Totals(player));
+        Assert.Equal((7f, 0f, 0f), Totals(Eat(30, false)));
     }
-
-    [Fact]
-    public void FoodWithNoItemIsLeftAlone() => Assert.Equal((7f, 0f, 0f), Totals(Eat(30, false)));
 
     [Fact]
     public void FadeIsClampedAndZeroKeepsFullBonusUntilExpiry()
