@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace SteadyFood
 {
-    [BepInPlugin("selbedor.steadyfood", "SteadyFood", "0.1.4")]
+    [BepInPlugin(Id, "SteadyFood", "0.1.4")]
     [BepInDependency(Jotunn.Main.ModGuid)]
     [NetworkCompatibility(CompatibilityLevel.EveryoneMustHaveMod, VersionStrictness.Patch)]
     public sealed class Plugin : BaseUnityPlugin
